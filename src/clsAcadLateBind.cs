@@ -869,6 +869,110 @@ namespace BatchPlotDWG
 
 
 
+        public bool GetAutoCAD2009([Optional, DefaultParameterValue(true)] ref bool AcVisiblity)
+        {
+            bool functionReturnValue = false;
+
+            try
+            {
+                m_oAcadApp = Interaction.GetObject(null, "AutoCAD.Application.17.2");
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+
+                functionReturnValue = true;
+                return functionReturnValue; //there is an instance
+            }
+            catch (Exception ex)
+            {
+
+                functionReturnValue = false;
+                return functionReturnValue;
+            }
+
+        }
+
+        public bool CreateAutoCAD2009([Optional, DefaultParameterValue(true)] ref bool AcVisiblity)
+        {
+            bool functionReturnValue = false;
+
+            try
+            {
+                m_oAcadApp = Interaction.CreateObject("AutoCAD.Application.17.2");
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+                System.Threading.Thread.Sleep(100);
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+
+                functionReturnValue = true;
+            }
+            catch (Exception ex)
+            {
+                functionReturnValue = false;
+
+            }
+
+            return functionReturnValue;
+        }
+
+        public bool GetAutoCAD2006([Optional, DefaultParameterValue(true)] ref bool AcVisiblity)
+        {
+            bool functionReturnValue = false;
+
+            try
+            {
+                m_oAcadApp = Interaction.GetObject(null, "AutoCAD.Application.16.2");
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+
+                functionReturnValue = true;
+                return functionReturnValue; //there is an instance
+            }
+            catch (Exception ex)
+            {
+
+                functionReturnValue = false;
+                return functionReturnValue;
+            }
+
+        }
+
+        public bool CreateAutoCAD2006([Optional, DefaultParameterValue(true)] ref bool AcVisiblity)
+        {
+            bool functionReturnValue = false;
+
+            try
+            {
+                m_oAcadApp = Interaction.CreateObject("AutoCAD.Application.16.2");
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+                System.Threading.Thread.Sleep(100);
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
+
+                functionReturnValue = true;
+            }
+            catch (Exception ex)
+            {
+                functionReturnValue = false;
+
+            }
+
+            return functionReturnValue;
+        }
+
+
+        /// <summary>
+        /// Returns how many running processes have the given name, so that the Get methods try
+        /// GetObject only when one is running.
+        /// </summary>
+        private int IsProcessRunning(string strProcessName)
+        {
+            int functionReturnValue = 0;
+
+            functionReturnValue = System.Diagnostics.Process.GetProcessesByName(strProcessName).Length;
+
+            return functionReturnValue;
+        }
+
+
+
+
+
         //CONSTANTS**********************************************
         public const int acActiveViewport = 0;
         /// <summary>
