@@ -631,14 +631,15 @@ namespace BatchPlotDWG
 
         private bool GetAutoCAD2013([Optional, DefaultParameterValue(true)] ref bool AcVisiblity)
         {
-            // This method has no process check, no visibility change and no retry loop. It makes
-            // one versioned attempt and then one generic attempt.
+            // This method has no process check and no retry loop. It makes one versioned attempt
+            // and then one generic attempt, and applies AcVisiblity after each.
             bool functionReturnValue = false;
 
             try
             {
                 //The process may acad, but, check this logic is true when executed
                 m_oAcadApp = Interaction.GetObject(null, "AutoCAD.Application.19");
+                m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
 
                 functionReturnValue = true;
                 return functionReturnValue; //there is an instance
@@ -653,6 +654,7 @@ namespace BatchPlotDWG
                     // The generic ProgID may attach to any running release. The caption test below
                     // filters it by year.
                     m_oAcadApp = Interaction.GetObject(null, "AutoCAD.Application");
+                    m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
 
 
                 }
