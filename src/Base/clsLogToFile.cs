@@ -7,8 +7,8 @@ namespace Base
     public class clsLogToFile
     {
         /// <summary>
-        /// The kind of entry: LogMessage for an attempt that went through, Message for one that
-        /// failed.
+        /// The kind of entry: callers write LogMessage for what went through or was found (an
+        /// attach, a caption check), and Message for a failed attempt.
         /// </summary>
         public enum Title
         {
