@@ -102,6 +102,9 @@ namespace BatchPlotDWG
                 case 2011:
                     return GetAutoCAD2011(ref AcVisiblity);
 
+                case 2010:
+                    return GetAutoCAD2010(ref AcVisiblity);
+
                 case 2009:
                     return GetAutoCAD2009(ref AcVisiblity);
 
@@ -138,6 +141,12 @@ namespace BatchPlotDWG
 
                 case 2012:
                     return CreateAutoCAD2012(ref AcVisiblity);
+
+                case 2011:
+                    return CreateAutoCAD2011(ref AcVisiblity);
+
+                case 2010:
+                    return CreateAutoCAD2010(ref AcVisiblity);
 
                 case 2009:
                     return CreateAutoCAD2009(ref AcVisiblity);
@@ -273,8 +282,7 @@ namespace BatchPlotDWG
                         m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
                         Base.clsLogToFile.WriteToErrorLog(Base.clsLogToFile.Title.LogMessage, "Attempts get AutoCAD: " + attempts.ToString(), "");
 
-                        functionReturnValue = true;
-                        return functionReturnValue;
+                        break;
 
                     }
                     catch (Exception exTryGet)
@@ -577,8 +585,7 @@ namespace BatchPlotDWG
                         m_oAcadApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.SetProperty, null, m_oAcadApp, new object[]{AcVisiblity});
                         Base.clsLogToFile.WriteToErrorLog(Base.clsLogToFile.Title.LogMessage, "Attempts get AutoCAD: " + attempts.ToString(), "");
 
-                        functionReturnValue = true;
-                        return functionReturnValue;
+                        break;
 
                     }
                     catch (Exception exTryGet)

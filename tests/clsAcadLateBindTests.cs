@@ -81,6 +81,8 @@ namespace AcadLateBind.Tests
                 { 2014, typeof(AcadApplication2014) },
                 { 2013, typeof(AcadApplication2013) },
                 { 2012, typeof(AcadApplication2012) },
+                { 2011, typeof(AcadApplication2011) },
+                { 2010, typeof(AcadApplication2010) },
                 { 2009, typeof(AcadApplication2009) },
                 { 2006, typeof(AcadApplication2006) },
             };
