@@ -971,11 +971,7 @@ namespace BatchPlotDWG
         /// </summary>
         private int IsProcessRunning(string strProcessName)
         {
-            int functionReturnValue = 0;
-
-            functionReturnValue = System.Diagnostics.Process.GetProcessesByName(strProcessName).Length;
-
-            return functionReturnValue;
+            return System.Diagnostics.Process.GetProcessesByName(strProcessName).Length;
         }
 
 
